@@ -68,8 +68,8 @@ public static class Program
 		switch (words[0])
 		{
 			case "press":
-				var script = GameObject.all.SelectMany(o => o.components).First(c => c.GetType().GetMethod(words[1]) != null);
-				script.GetType().GetMethod(words[1]).Invoke(script, words.Skip(2).ToArray());
+				var script = GameObject.all.SelectMany(o => o.components).FirstOrDefault(c => c.GetType().GetMethod(words[1]) != null);
+				script?.GetType().GetMethod(words[1]).Invoke(script, words.Skip(2).ToArray());
 				break;
 			case "tap":
 				Input.touches = new[] { new Touch(TouchPhase.Ended, named.transform.position) };
