@@ -36,7 +36,7 @@ public class levelselectmanager : MonoBehaviour
 	{ 
 		inputManager(); 
 
-		if (Input.GetKey(KeyCode.Escape)) 
+		if (Input.GetKeyDown(KeyCode.Escape)) 
 		{ 
 			StartCoroutine(quitLevel("menu")); 
 		} 

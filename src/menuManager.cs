@@ -23,7 +23,7 @@ public class menuManager : MonoBehaviour
 	void Update () 
 	{ 
 
-		if (Input.GetKey(KeyCode.Escape)) 
+		if (Input.GetKeyDown(KeyCode.Escape)) 
 		{ 
 			// The ad call runs first; the scene named "quit" loads half a second later.
 			ReklamScript.InsterstitialGoster ();

@@ -115,7 +115,6 @@ namespace UnityEngine
 		public static bool mouseUp;
 		public static KeyCode key;
 		public static bool GetMouseButtonUp(int button) => button == 0 && mouseUp;
-		public static bool GetKey(KeyCode code) => key == code;
 		public static bool GetKeyDown(KeyCode code) => key == code;
 	}
 
