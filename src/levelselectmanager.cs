@@ -13,7 +13,6 @@ public class levelselectmanager : MonoBehaviour
 	private GameObject objectTapped; 
 	private RaycastHit hitInfo; 
 	private Ray ray ; 
-	private static Dictionary<string, int> gc;
 
 
 	/// <summary>
