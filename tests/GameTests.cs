@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 // The engine's state is static: the tests share one class, so they run in turn.
-public class JobTests
+public class GameTests
 {
 	static StringWriter output;
 	static string Scene => SceneManager.GetActiveScene().name;
